@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class IDcabSH2 : MonoBehaviour
+{
+	public Texture textureOn;
+	public Texture textureOff;
+
+void Update () {
+
+
+	var yes = true;
+	// Panel looks lit only while both its flag and the shared activ switch are true.
+	var shaderOn = Shader.Find("Self-Illumin/Diffuse");
+	var shaderOff = Shader.Find("Diffuse");
+	if(MastercabSH.cab2 == yes && MastercabSH.activ == yes)
+	{
+			renderer.material.shader = shaderOn;
+			renderer.materials[0].mainTexture = textureOn;
+		}
+
+			else
+			{
+			renderer.material.shader = shaderOff;
+			renderer.materials[0].mainTexture = textureOff;
+			}
+	}
+}
