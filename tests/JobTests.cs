@@ -48,6 +48,16 @@ public class JobTests
 		return lit ? '1' : '0';
 	}));
 
+	/// <summary>Plays on to each time from, from + step… in turn, and checks what is lit there.</summary>
+	void Steps(string[] names, double from, double step, params string[] lit)
+	{
+		for (int i = 0; i < lit.Length; i++)
+		{
+			At(from + i * step);
+			Assert.Equal(lit[i], Lit(names));
+		}
+	}
+
 	[Fact]
 	public void SpotLightsCycleTheirColoursAndSwitchOnTheirOwnKeys()
 	{
@@ -128,36 +138,18 @@ public class JobTests
 	public void FirstPanelCycleRunsChaseFlashAlternationThenChaseAgain()
 	{
 		string[] panels = { "IDcabSH1", "IDcabSH2", "IDcabSH3", "IDcabSH4" };
-		At(0.05);
-		Assert.Equal("0000", Lit(panels));
+		Steps(panels, 0.05, 0, "0000");
 		Press("p");
 		Assert.Equal("1000", Lit(panels));
 		// Chase: 0.1 s a step, ten passes; the tenth starts at 4.5 s and is cut short.
-		string[] chase = { "1000", "0100", "0010", "0001", "0000" };
-		for (int step = 0; step < 5; step++)
-		{
-			At(4.05 + step * 0.1);
-			Assert.Equal(chase[step], Lit(panels));
-		}
+		Steps(panels, 4.05, 0.1, "1000", "0100", "0010", "0001", "0000");
 		// Flash from 4.51 s: all on, all off, 0.2 s each, ten times.
-		At(4.6);
-		Assert.Equal("1111", Lit(panels));
-		At(4.8);
-		Assert.Equal("0000", Lit(panels));
+		Steps(panels, 4.6, 0.2, "1111", "0000");
 		// Alternation from 8.12 s: 1 and 3, then 2 and 4, 0.15 s each, twelve times.
-		At(8.2);
-		Assert.Equal("1010", Lit(panels));
-		At(8.35);
-		Assert.Equal("0101", Lit(panels));
-		// The chase again from 11.43 s, for ten passes again, then the flash.
-		At(11.45);
-		Assert.Equal("1000", Lit(panels));
-		At(11.55);
-		Assert.Equal("0100", Lit(panels));
-		At(15.9);
-		Assert.Equal("0000", Lit(panels));
-		At(16.04);
-		Assert.Equal("1111", Lit(panels));
+		Steps(panels, 8.2, 0.15, "1010", "0101");
+		// The chase again from 11.43 s, for ten passes again, then the flash from 15.94 s.
+		Steps(panels, 11.45, 0.1, "1000", "0100");
+		Steps(panels, 15.9, 0.14, "0000", "1111");
 		Press("p");
 		Assert.Equal("0000", Lit(panels));
 	}
@@ -165,78 +157,43 @@ public class JobTests
 	[Fact]
 	public void SecondPanelCycleRunsChaseFlashSweepThenChaseAgain()
 	{
+		// Panels IDcabSH5-7 follow cab1-cab3, and so do NeonBoule1-3; NeonEns2 follows cab1, NeonEns2bis cab2.
 		string[] shown = { "IDcabSH5", "IDcabSH6", "IDcabSH7", "NeonBoule1", "NeonBoule2", "NeonBoule3", "NeonEns2", "NeonEns2bis" };
-		string Panels(string cabs) => cabs + cabs + cabs[0] + cabs[1];
-		At(0.3);
-		Assert.Equal(Panels("000"), Lit(shown));
+		void Cabs(double from, double step, params string[] cabs) =>
+			Steps(shown, from, step, cabs.Select(c => c + c + c[0] + c[1]).ToArray());
+		Cabs(0.3, 0, "000");
 		Press("o");
-		Assert.Equal(Panels("100"), Lit(shown));
+		Cabs(0.31, 0, "100");
 		Assert.Equal(Color.green, Of("NeonBoule1").color);
 		Assert.Equal(Color.black, Of("NeonBoule2").color);
 		// Chase: six steps of 0.6 s, ten passes; the tenth starts at 32.4 s and is cut short.
-		string[] chase = { "100", "110", "111", "011", "001", "000" };
-		for (int step = 0; step < 6; step++)
-		{
-			At(28.8 + 0.3 + step * 0.6);
-			Assert.Equal(Panels(chase[step]), Lit(shown));
-		}
+		Cabs(29.1, 0.6, "100", "110", "111", "011", "001", "000");
 		// Flash from 32.41 s: 0.2 s on, 0.2 s off, ten times.
-		At(32.5);
-		Assert.Equal(Panels("111"), Lit(shown));
-		At(35.9);
-		Assert.Equal(Panels("000"), Lit(shown));
+		Cabs(32.5, 3.4, "111", "000");
 		// Sweep from 36.02 s: one panel at a time, 0.15 s each, fifteen times.
-		string[] sweep = { "100", "010", "001" };
-		for (int step = 0; step < 3; step++)
-		{
-			At(36.1 + step * 0.15);
-			Assert.Equal(Panels(sweep[step]), Lit(shown));
-		}
+		Cabs(36.1, 0.15, "100", "010", "001");
 		// The chase again from 42.33 s, once the fifteenth sweep is over.
-		At(42.3);
-		Assert.Equal(Panels("001"), Lit(shown));
-		At(42.4);
-		Assert.Equal(Panels("100"), Lit(shown));
-		At(43.0);
-		Assert.Equal(Panels("110"), Lit(shown));
+		Cabs(42.3, 0.1, "001", "100");
+		Cabs(43.0, 0, "110");
 		Press("o");
-		Assert.Equal(Panels("000"), Lit(shown));
+		Cabs(43.01, 0, "000");
 	}
 
 	[Fact]
 	public void ThirdPanelCycleRunsInTurnBlinkChaserThenInTurnAgain()
 	{
 		string[] panels = { "IDcabSH9", "IDcabSH11" };
-		At(0.3);
-		Assert.Equal("00", Lit(panels));
+		Steps(panels, 0.3, 0, "00");
 		Press("i");
 		Assert.Equal("10", Lit(panels));
 		// In turn: 0.6 s a panel, fifteen rounds; the fifteenth starts at 25.2 s and is cut short.
-		string[] inTurn = { "10", "00", "01" };
-		for (int step = 0; step < 3; step++)
-		{
-			At(23.5 + step * 0.6);
-			Assert.Equal(inTurn[step], Lit(panels));
-		}
+		Steps(panels, 23.5, 0.6, "10", "00", "01");
 		// Blink from 25.21 s: 0.2 s on, 0.2 s off, ten times.
-		At(25.3);
-		Assert.Equal("11", Lit(panels));
-		At(25.5);
-		Assert.Equal("00", Lit(panels));
-		At(25.65);
-		Assert.Equal("11", Lit(panels));
+		Steps(panels, 25.3, 0.2, "11", "00");
 		// Chaser from 28.82 s: six steps of 0.15 s, ten rounds.
-		string[] chaser = { "10", "10", "11", "01", "01", "00" };
-		for (int step = 0; step < 6; step++)
-		{
-			At(28.9 + step * 0.15);
-			Assert.Equal(chaser[step], Lit(panels));
-		}
+		Steps(panels, 28.9, 0.15, "10", "10", "11", "01", "01", "00");
 		// In turn again from 36.93 s.
-		At(37.0);
-		Assert.Equal("10", Lit(panels));
-		At(38.2);
-		Assert.Equal("01", Lit(panels));
+		Steps(panels, 37.0, 1.2, "10", "01");
 		Press("i");
 		Assert.Equal("00", Lit(panels));
 	}
