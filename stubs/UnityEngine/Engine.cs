@@ -46,7 +46,7 @@ namespace UnityEngine
 			foreach (var script in scripts)
 				script.Begin();
 			foreach (var script in scripts)
-				script.Call("Update");
+				script.Tick();
 			foreach (var script in scripts)
 				script.Resume();
 			key = null;

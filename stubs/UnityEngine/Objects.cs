@@ -56,7 +56,14 @@ namespace UnityEngine
 		}
 
 		readonly List<Routine> routines = new List<Routine>();
+		readonly MethodInfo start, update;
 		bool started;
+
+		public MonoBehaviour()
+		{
+			start = Find("Start");
+			update = Find("Update");
+		}
 
 		public Renderer renderer
 		{
@@ -94,13 +101,18 @@ namespace UnityEngine
 			if (started)
 				return;
 			started = true;
-			Call("Start");
+			start?.Invoke(this, null);
 		}
 
-		internal void Call(string method)
+		internal void Tick()
+		{
+			update?.Invoke(this, null);
+		}
+
+		MethodInfo Find(string method)
 		{
 			var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-			GetType().GetMethod(method, flags, null, Type.EmptyTypes, null)?.Invoke(this, null);
+			return GetType().GetMethod(method, flags, null, Type.EmptyTypes, null);
 		}
 
 		internal void Resume()
