@@ -21,9 +21,7 @@ public class FiltresR : MonoBehaviour
 		if (Input.GetKeyDown("m"))
 		inversecolor = !inversecolor;
 		
-		var yes = true;
-		
-		if(inversecolor == yes)
+		if(inversecolor)
 		color0 = Color.red;
 		
 		else

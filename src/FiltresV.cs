@@ -24,7 +24,6 @@ public class FiltresV : MonoBehaviour
 	//Activation
 	public virtual void Update ()
 	{
-		var c = true;
 
 
 		if (Input.GetKeyDown ("m")) {
@@ -33,7 +32,7 @@ public class FiltresV : MonoBehaviour
 		}
 		// Key m sets color0 to green; otherwise it equals color1, so all four steps match and the
 		// light looks steady.
-		if (inversecolor == c) {
+		if (inversecolor) {
 						color0 = Color.green;
 				} else {
 						color0 = color1;

@@ -11,11 +11,10 @@ public class IDcabSH1 : MonoBehaviour
 void Update () {
 
 
-	var yes = true;
 	// Panel looks lit only while both its flag and the shared activ switch are true.
 	var shaderOn = Shader.Find("Self-Illumin/Diffuse");
 	var shaderOff = Shader.Find("Diffuse");
-	if(MastercabSH.cab1 == yes && MastercabSH.activ == yes)
+	if(MastercabSH.cab1 && MastercabSH.activ)
 	{
 			renderer.material.shader = shaderOn;
 			renderer.materials[0].mainTexture = textureOn;

@@ -15,11 +15,10 @@ public class IDcabSH11 : MonoBehaviour
 	public virtual void Update () {
 	
 
-		bool mer = true;
 		Shader shaderon = Shader.Find ("Self-Illumin/Diffuse"); //mode lumineux
 		Shader shaderoff = Shader.Find ("Diffuse");//mode simple
 		// Also needs activ, so key i darkens it while the cycle keeps running.
-		if (MastercabSH2.activ == mer && MastercabSH2.cab3 == mer) {
+		if (MastercabSH2.activ && MastercabSH2.cab3) {
 			renderer.material.shader = shaderon;//passage au mode lumineux
 			renderer.materials[0].mainTexture=textureOn;//metatexture allumé
 

@@ -8,11 +8,10 @@ public class IDcabSH3 : MonoBehaviour
 
 void Update () {
 
-	var yes = true;
 	// Panel looks lit only while both its flag and the shared activ switch are true.
 	var shaderOn = Shader.Find("Self-Illumin/Diffuse");
 	var shaderOff = Shader.Find("Diffuse");
-	if(MastercabSH.cab3 == yes && MastercabSH.activ == yes)
+	if(MastercabSH.cab3 && MastercabSH.activ)
 	{
 			renderer.material.shader = shaderOn;
 			renderer.materials[0].mainTexture = textureOn;

@@ -7,13 +7,11 @@ public class IDcabSH4 : MonoBehaviour
 	public Texture textureOff;
 
 void Update () {
-
-	var yes = true;
 	
 		// Panel looks lit only while both cab4 and the shared activ switch are true.
 		var shaderOn = Shader.Find("Self-Illumin/Diffuse");
 		var shaderOff = Shader.Find("Diffuse");
-		if(MastercabSH.cab4 == yes && MastercabSH.activ == yes)
+		if(MastercabSH.cab4 && MastercabSH.activ)
 		{
 					renderer.material.shader = shaderOn;
 					renderer.materials[0].mainTexture = textureOn;

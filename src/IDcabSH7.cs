@@ -11,12 +11,11 @@ public class IDcabSH7 : MonoBehaviour
 	public virtual void Update () {
 	
 
-		bool mer = true;
 		Shader shaderon = Shader.Find ("Self-Illumin/Diffuse"); //mode lumineux
 		Shader shaderoff = Shader.Find ("Diffuse");//mode simple
 		// Lit only while MastercabSH1.cab3 and MastercabSH1.activ are both true; any other state
 		// gives the plain shader and textureOff.
-		if (MastercabSH1.cab3 == mer && MastercabSH1.activ == mer) {
+		if (MastercabSH1.cab3 && MastercabSH1.activ) {
 			renderer.material.shader = shaderon;//passage au mode lumineux
 			renderer.materials[0].mainTexture=textureOn;//metatexture allumé
 

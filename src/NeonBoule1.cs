@@ -11,13 +11,12 @@ public class NeonBoule1 : MonoBehaviour
 	public virtual void Update ()
 	{
 
-		var demi = true;
 		var shaderon = Shader.Find ("Self-Illumin/Diffuse"); //mode lumineux
 		var shaderoff = Shader.Find ("Diffuse");//mode simple
 
         // Lit with color0 only while MastercabSH1.activ and cab1 are both true; otherwise plain
         // shader and color1. Both are set every frame.
-        if (MastercabSH1.activ == demi && MastercabSH1.cab1 == demi)  {
+        if (MastercabSH1.activ && MastercabSH1.cab1)  {
 						renderer.material.shader = shaderon; //passage au mode lumineux avec cette couleur
 						renderer.material.color = color0;
 

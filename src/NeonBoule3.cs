@@ -10,13 +10,12 @@ public class NeonBoule3 : MonoBehaviour
 	public virtual void Update ()
 	{
 
-		var demi = true;
 		var shaderon = Shader.Find ("Self-Illumin/Diffuse"); //mode lumineux
 		var shaderoff = Shader.Find ("Diffuse");//mode simple
 
         // Lit with color0 only while MastercabSH1.activ and cab3 are both true; otherwise plain
         // shader and color1. Both are set every frame.
-        if (MastercabSH1.activ == demi && MastercabSH1.cab3 == demi)  {
+        if (MastercabSH1.activ && MastercabSH1.cab3)  {
 						renderer.material.shader = shaderon; //passage au mode lumineux avec cette couleur
 						renderer.material.color = color0;
 

@@ -16,7 +16,6 @@ public class NeonElev : MonoBehaviour
 
 	public virtual void Update ()
 	{
-	bool demi = true;
 		Shader shaderon = Shader.Find ("Self-Illumin/Diffuse");//Shader enlumineur
 		Shader shaderoff = Shader.Find ("Diffuse");//Shader simple
 		// PhareArnac also listens to p, so one press lights this neon and starts the beacon
@@ -29,7 +28,7 @@ public class NeonElev : MonoBehaviour
 						renderer.material.shader = shaderon; // passe au shader enlumanant
 						renderer.material.color = color0; // change la couleur au neon	 
 				}
-		if (changes == demi) {
+		if (changes) {
 				
 						renderer.material.shader = shaderoff;	 //passe au shader simple
 						renderer.material.color = color1;  //change la couleur au neon	
