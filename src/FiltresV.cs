@@ -54,7 +54,6 @@ public class FiltresV : MonoBehaviour
 						
 				}
 	}
-	public virtual void Main() { }
 //Rajout de l'EC standard
 //Style du clignotement
 //Couleurs du clignotement

@@ -31,7 +31,6 @@ public class IDcabSH11 : MonoBehaviour
 
 
 		}
-	public virtual void Main() { }
 //Rajout du début de l'IDC et du TIV
 //Public puisque mis dans mastercab
 

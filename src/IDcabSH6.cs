@@ -28,7 +28,6 @@ public class IDcabSH6 : MonoBehaviour
 
 
 		}
-	public virtual void Main() { }
 //Rajout de l'IDC standard et du TIV
 //Public puisque mis dans mastercab
 }

@@ -31,7 +31,6 @@ public class IDcabSH9 : MonoBehaviour
 
 
 		}
-	public virtual void Main() { }
 //Rajout de l'IDC standard et du TIV
 //Public puisque mis dans mastercab
 }

@@ -133,7 +133,6 @@ public class MastercabSH2 : MonoBehaviour
 						yield return new WaitForSeconds(0.15f);
 				}
 	}
-	public virtual void Main() { }
 //Rajout du début de l'IDC et du TIV
 //Activation du mode de clignotement direct
 //Activation via la touche i

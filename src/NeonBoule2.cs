@@ -25,7 +25,6 @@ public class NeonBoule2 : MonoBehaviour
 
 				}
 	}
-	public virtual void Main() { }
 //Rajout du début de l'EC standard
 //couleurs du neon
 //utilisation du mode lumineux du neon

@@ -35,7 +35,6 @@ public class NeonElev : MonoBehaviour
 
 				}
 }
-	public virtual void Main() { }
 //Rajout du début de l'EC standard
 //Changement de la couleurs du neon
 //Utilisation du mode enluminateur du neon

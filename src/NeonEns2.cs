@@ -26,7 +26,6 @@ public class NeonEns2 : MonoBehaviour
 
 				}
 	}
-	public virtual void Main() { }
 //Rajout du début de l'EC standard
 //couleurs du neon
 //utilisation du mode lumineux du neon

@@ -55,7 +55,6 @@ public class PhareArnac : MonoBehaviour
 			yield return new WaitForSeconds (timer);
 				}
 	}
-	public virtual void Main() { }
 //Rajout de l'EC standard
 //Couleurs généraintales (inversables via la touche p)
 }
