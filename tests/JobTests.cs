@@ -1,4 +1,4 @@
-// One test for each job of shared/JOBS.md, on the scene as the scene program builds it, played from
+// One test for each job the scripts offer, on the scene as the scene program builds it, played from
 // keys and seconds. The scripts keep static flags, so the tests run one at a time from a known state.
 using UnityEngine;
 using Xunit;
